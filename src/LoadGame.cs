@@ -20,7 +20,7 @@ public class LoadGame : MonoBehaviour {
         }
         
         if (oDataManager != null)
-            dataManager = oDataManager.GetComponent<DataManager>() as DataManager;
+            dataManager = oDataManager.GetComponent<DataManager>();
         else
         { 
             Debug.Log("ERROR: Dont create DataManager Object!");

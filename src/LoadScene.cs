@@ -26,8 +26,7 @@ public class LoadScene : MonoBehaviour {
     void initLanguage()
     {
         // languageDataIndex must be a valid index into LanguageDataPrefab.
-        GameObject i = (GameObject)LanguageDataPrefab[dataManager.languageDataIndex];
-        LoadSceneLanguage t = (LoadSceneLanguage)i.GetComponent("LoadSceneLanguage");
+        LoadSceneLanguage t = (LoadSceneLanguage)LanguageDataPrefab[dataManager.languageDataIndex].GetComponent("LoadSceneLanguage");
         
 
         this.csLOADING = t.csLOADING;
@@ -56,7 +55,7 @@ public class LoadScene : MonoBehaviour {
         }
 
         if (oDataManager != null)
-            dataManager = oDataManager.GetComponent<DataManager>() as DataManager;
+            dataManager = oDataManager.GetComponent<DataManager>();
         else
         {
             Debug.Log("ERROR: Dont create DataManager Object!");
