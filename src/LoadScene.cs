@@ -26,18 +26,18 @@ public class LoadScene : MonoBehaviour {
     void initLanguage()
     {
         // languageDataIndex must be a valid index into LanguageDataPrefab.
-        LoadSceneLanguage t = (LoadSceneLanguage)LanguageDataPrefab[dataManager.languageDataIndex].GetComponent("LoadSceneLanguage");
+        LoadSceneLanguage language = (LoadSceneLanguage)LanguageDataPrefab[dataManager.languageDataIndex].GetComponent("LoadSceneLanguage");
         
 
-        this.csLOADING = t.csLOADING;
+        this.csLOADING = language.csLOADING;
 
         // Tips are copied only when both arrays have the same length; otherwise the inspector
         // texts stay as they are.
-        if (this.csDescription.Length == t.csDescription.Length)
+        if (this.csDescription.Length == language.csDescription.Length)
         {
             for (int j = 0; j < this.csDescription.Length; j++)
             {
-                this.csDescription[j] = t.csDescription[j];
+                this.csDescription[j] = language.csDescription[j];
             }
         }
     }
@@ -67,11 +67,11 @@ public class LoadScene : MonoBehaviour {
         labelLoading.Commit();
 
         //scale background
-        float nOrthographicSize = Camera.main.orthographicSize;
-        float fOrthographicSize = nOrthographicSize * Camera.main.aspect;
+        float halfHeight = Camera.main.orthographicSize;
+        float halfWidth = halfHeight * Camera.main.aspect;
         // Width is half-height times aspect, divided by 1.5; e.g. size 5 at aspect 1.5 gives x =
         // 5, y = 5.
-        bg.scale = new Vector3(fOrthographicSize / 1.5f, nOrthographicSize, Camera.main.orthographicSize);
+        bg.scale = new Vector3(halfWidth / 1.5f, halfHeight, Camera.main.orthographicSize);
         bg.gameObject.isStatic = true;
         
         // Random.Range with int arguments excludes the maximum, so every tip can be picked; an
